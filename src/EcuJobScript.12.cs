@@ -2,7 +2,6 @@ using GTA;
 using GTA.Math;
 using GTA.Native;
 using GTA.UI;
-using HKHModHelperNew;
 using Microsoft.CSharp.RuntimeBinder;
 using System;
 using System.Collections.Generic;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using HKHModNameSpace;
 using System.Linq;
 using GTA;
 using GTA.Math;
@@ -17,15 +16,6 @@ namespace GTAO_TheECUJob
     // ReSharper disable once UnusedMember.Global
     public partial class EcuJobScript : Script
     {
-
-        /// <summary>
-        /// Set only once every role is registered and the cutscene has been started; it stays false
-        /// while setup runs.
-        /// </summary>
-        public bool ReadyCutscene;
-        public Ped CutscenePed1;
-        public Ped CutscenePed2;
-        public Ped CutscenePed3;
 
         public static float screenaspectratio;
 
@@ -43,18 +33,6 @@ namespace GTAO_TheECUJob
         public int MissionStage = 0;
 
         public Ped EndCutscenePed2;
-
-        public int BusinessLocation;
-        public int StyleId = 0;
-
-        public int HeistStage = 0;
-
-        public int Mission_Intro_Pay = 20000;
-        public int Mission1_Pay = 210000;
-        public int Mission2_Pay = 150000;
-        public int Mission3_Pay = 350000;
-
-        public static int Mod_Difficulty = 65;
 
 
         public void StartCutscene_End(string Cutscene, Ped Ct2, Ped Ct3, Ped Ct4, bool START_CUTSCENE_AT_COORDS, Vector3 pos)
@@ -151,10 +129,21 @@ namespace GTAO_TheECUJob
             ReadyCutscene = true;
         }
         /// <summary>
+        /// Posts a picture message to the feed: the contact's picture, the sender, the subject and
+        /// the message, as a text from that contact.
+        /// </summary>
+        public void TextNotification(string icon, string sender, string subject, string message, int iconType)
+        {
+            Function.Call(Hash.BEGIN_TEXT_COMMAND_THEFEED_POST, "STRING");
+            Function.Call(Hash.ADD_TEXT_COMPONENT_SUBSTRING_PLAYER_NAME, message);
+            Function.Call(Hash.END_TEXT_COMMAND_THEFEED_POST_MESSAGETEXT, icon, icon, false, iconType, sender, subject);
+            Function.Call(Hash.END_TEXT_COMMAND_THEFEED_POST_TICKER, false, true);
+        }
+        /// <summary>
         /// Help text is sent in pieces of at most 99 characters. A 250-character string goes as 99,
         /// 99 and 52. An empty string adds no component, so only the label's own text shows.
         /// </summary>
-        public void DisplayHelpTextThisFrame(string helpText, int Shape)
+        public void DisplayHelpTextThisFrame(string helpText, int Shape = -1)
         {
             Function.Call(Hash.BEGIN_TEXT_COMMAND_DISPLAY_HELP, "CELL_EMAIL_BCON");
             int length_0 = 99;

@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Reflection.Emit;
 using System.Windows.Forms;
-using static HKHModHelperNew.MenuCentral;
 using iFruitAddon2;
 using LemonUI;
 using LemonUI.Menus;
@@ -22,13 +21,11 @@ using GTA.Math;
 using GTA.Native;
 using GTA.UI;
 using System.Drawing;
-using static HKHModHelperNew.MenuCentral;
 using GTA.Math;
 using LemonUI.Menus;
 using GTA.Native;
 using GTA.UI;
 using System.Media;
-using static HKHModHelperNew.MenuCentral;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
@@ -77,6 +74,19 @@ namespace GTAO_TheECUJob
         /// Guard, vehicle and ped lists start empty and are filled at run time.
         /// </summary>
         public List<SmartAI> MerryWeatherGuards = new List<SmartAI>();
+        public LemonUI.ObjectPool modLemonUIObjectPool;
+        public LemonUI.ObjectPool GLmodLemonUIObjectPool;
+        public NativeMenu weaponsMenu;
+        public bool CreatedTunerGear, SetupGunLockerMenu, InAutoshop, PlayingCutscene, AwaitPhoneClose, PlayerNearCargoShipA, GotECU_1, GotECU_2;
+        public bool BrakeCyldr1Dead, BrakeCyldr2Dead, BrakeCyldr3Dead, BrakeCyldr4Dead;
+        public int RenderTime, ECU_1_Carrage, ECU_2_Carrage, ECU_1_Container, ECU_2_Container, ECUsGot, CameraOpenTime, CallBackTime, FinaleWave, FinaleCops;
+        public Vector3 AutoshopPos, OldPos;
+        public Blip AutoshopMarker, missionBlip1, RadiusBlip1, missionBlip2, RadiusBlip2, AreaBlip;
+        public Scaleform ArcadeBoardset;
+        public ArmouredTrain ArmouredTrainTest;
+        public Vehicle SessantaCar, BackupHeli, KDJCar;
+        public Ped KDJ, EndCutscenePed1, EndCutscenePed3;
+        public Prop Clipboard, Bag, BrakeCyl1, BrakeCyl2, BrakeCyl3, BrakeCyl4, ECU1, ECU2;
 
         /// <summary>
         /// Field initialisers run before the constructor body, so every GET_HASH_KEY call in these

@@ -667,7 +667,7 @@ namespace GTAO_TheECUJob
         /// leaves the position at (0, 0).
         /// </summary>
         public void DrawProgressBar_Advanced(string Name, int Slot, float CrntValue, float MaxValue,
-            Color MarkerColor, bool ShowBarLines)
+            Color MarkerColor, bool ShowBarLines = false)
         {
             var num = 0f;
             var num2 = 0f;

@@ -196,13 +196,13 @@ namespace GTAO_TheECUJob
             // sees the value from the latest text draw.
             screenaspectratio = Function.Call<float>(Hash._GET_ASPECT_RATIO, true);
             Function.Call(Hash.SET_TEXT_ENTRY, new InputArgument[] { "STRING" });
-            Function.Call(Hash.ADD_TEXT_COMPONENT_SUBSTRING_PLAYER_NAME, new InputArgument[] { (object)text.ToString() });
+            Function.Call(Hash.ADD_TEXT_COMPONENT_SUBSTRING_PLAYER_NAME, new InputArgument[] { text.ToString() });
             Function.Call(Hash.SET_TEXT_COLOUR, new InputArgument[] { r, g, b, a });
             // The wrap end is set from scale, so the right wrap edge moves with the text size.
             Function.Call(Hash.SET_TEXT_WRAP, new InputArgument[] { 0.0f, scale });
-            Function.Call(Hash.SET_TEXT_FONT, new InputArgument[] { (object)Font });
+            Function.Call(Hash.SET_TEXT_FONT, new InputArgument[] { Font });
             // Only x goes through GetRatio; y is passed as given.
-            Function.Call(Hash.DRAW_TEXT, new InputArgument[] { (object)GetRatio(x), (object)y, 0.1 });
+            Function.Call(Hash.DRAW_TEXT, new InputArgument[] { GetRatio(x), y, 0.1 });
         }
         /// <summary>
         /// Items maps index to slot from left to right: Items[0] is drawn by ball8 at x 0.91 and
@@ -385,7 +385,7 @@ namespace GTAO_TheECUJob
         /// The spawned-car counter rises before anything is created, so it counts attempts, not
         /// vehicles that exist.
         /// </summary>
-        public Vehicle SpawnMerryweatherCar(Vector3 Pos, float H, string Model, bool SpawnDriverOnly)
+        public Vehicle SpawnMerryweatherCar(Vector3 Pos, float H, string Model, bool SpawnDriverOnly = false)
         {
             SmartAISettings.SmartAI_SpawnedCars += 1;
             List<Ped> PedList = new List<Ped>();
@@ -481,7 +481,7 @@ namespace GTAO_TheECUJob
             return Veh;
         }
 
-        public Vehicle SpawnMerryweatherHeli(Vector3 Pos, float H, string Model, bool SpawnDriverOnly)
+        public Vehicle SpawnMerryweatherHeli(Vector3 Pos, float H, string Model, bool SpawnDriverOnly = false)
         {
             SmartAISettings.SmartAI_SpawnedHelis += 1;
             List<Ped> PedList = new List<Ped>();

@@ -934,7 +934,7 @@ namespace GTAO_TheECUJob
                                                         {
                                                             // Default contents are a random no-loot layout. The
                                                             // ECU layout replaces it only on a rolled carriage.
-                                                            ContainerChoice Choice1 = TrainArmoured.RobbableContainer1.Train_NoLoot_ContainerChoices[Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 0, TrainArmoured.RobbableContainer1.Train_NoLoot_ContainerChoices.Count)];
+                                                            BusinessCrateVehicleData Choice1 = TrainArmoured.RobbableContainer1.Train_NoLoot_ContainerChoices[Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 0, TrainArmoured.RobbableContainer1.Train_NoLoot_ContainerChoices.Count)];
 
                                                             // On either ECU carriage, ECU_1_Container at 50 or
                                                             // below puts the ECU in container 1, and at 50 or
@@ -1022,7 +1022,7 @@ namespace GTAO_TheECUJob
 
                                                         if (TrainArmoured.RobbableContainer2 != null)
                                                         {
-                                                            ContainerChoice Choice2 = TrainArmoured.RobbableContainer2.Train_NoLoot_ContainerChoices[Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 0, TrainArmoured.RobbableContainer2.Train_NoLoot_ContainerChoices.Count)];
+                                                            BusinessCrateVehicleData Choice2 = TrainArmoured.RobbableContainer2.Train_NoLoot_ContainerChoices[Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 0, TrainArmoured.RobbableContainer2.Train_NoLoot_ContainerChoices.Count)];
 
                                                             if (i == ECU_1_Carrage || i == ECU_2_Carrage)
                                                             {

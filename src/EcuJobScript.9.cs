@@ -8,20 +8,12 @@ using LemonUI;
 using LemonUI.Elements;
 using LemonUI.Menus;
 using iFruitAddon2;
-using iFruit;
 using LemonUI.TimerBars;
 
-using static HKHModMenuHelper.BlimpTextureSetMod;
-using static HKHModMenuHelper.FerrisWheelMod;
-using static HKHModMenuHelper.UFOMod;
-using static HKHModMenuHelper.AdditionalHeistsAndMissions;
-using static HKHModMenuHelper.BackupAirmobileMod;
 
 using Control = GTA.Control;
 using System.Threading.Tasks;
 
-using static HKHModMenuHelper.AdditionalInteriorsAPI;
-using Iplgroup = HKHModMenuHelper.AdditionalInteriorsAPI.Iplgroup;
 
 namespace GTAO_TheECUJob
 {

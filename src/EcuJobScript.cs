@@ -7,7 +7,6 @@ using GTA.UI;
 using LemonUI;
 using System.Xml.Serialization;
 using System.Media;
-using HKHMenu;
 using iFruitAddon2;
 using System.Runtime.Serialization.Formatters.Binary;
 
@@ -20,10 +19,6 @@ namespace GTAO_TheECUJob
         public Ped CutscenePed1;
         public Ped CutscenePed2;
         public Ped CutscenePed3;
-        public static List<string> CutscenePed1Comp = new List<string>();
-        public static List<string> CutscenePed2Comp = new List<string>();
-        public static List<string> CutscenePed3Comp = new List<string>();
-        public static List<string> CutscenePed4Comp = new List<string>();
         #endregion
         #region Cutscene And Outfits Funciton
         /// <summary>
@@ -145,6 +140,24 @@ namespace GTAO_TheECUJob
                 Function.Call(Hash.SET_PED_COMPONENT_VARIATION, NonCutscene, 10, int.Parse(Comp11[1]), int.Parse(Comp11[2]), 1);
                 var Comp12 = CutscenePed4Comp[11].Split('_');
                 Function.Call(Hash.SET_PED_COMPONENT_VARIATION, NonCutscene, 11, int.Parse(Comp12[1]), int.Parse(Comp12[2]), 1);
+            }
+        }
+        /// <summary>
+        /// Stores the ped's current outfit for slot "MP_1" to "MP_4", the counterpart of
+        /// GetPedOutfitCutscene: one "component_drawable_texture" entry per component 0 to 11.
+        /// </summary>
+        public static void SetPedOutfitCutscene(string MP, Ped ped)
+        {
+            List<string> Comps = null;
+            if (MP.Equals("MP_1")) { Comps = CutscenePed1Comp; }
+            if (MP.Equals("MP_2")) { Comps = CutscenePed2Comp; }
+            if (MP.Equals("MP_3")) { Comps = CutscenePed3Comp; }
+            if (MP.Equals("MP_4")) { Comps = CutscenePed4Comp; }
+            if (Comps == null) { return; }
+            Comps.Clear();
+            for (int i = 0; i < 12; i++)
+            {
+                Comps.Add(i + "_" + Function.Call<int>(Hash.GET_PED_DRAWABLE_VARIATION, ped, i) + "_" + Function.Call<int>(Hash.GET_PED_TEXTURE_VARIATION, ped, i));
             }
         }
         /// <summary>
