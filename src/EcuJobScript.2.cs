@@ -298,9 +298,9 @@ namespace GTAO_TheECUJob
 
                 HeistStage = Config.GetValue<int>("MissionStage", "HeistStage", this.HeistStage);
 
-                // Only stages 1 to 3 are accepted. Anything else is reset to 1 and written back,
+                // Only stages 1 to 4 are accepted. Anything else is reset to 1 and written back,
                 // so the file is corrected for the next load.
-                if (HeistStage <= 0 || HeistStage >= 4)
+                if (HeistStage <= 0 || HeistStage > 4)
                 {
                     HeistStage = 1;
                     Config.SetValue<int>("MissionStage", "HeistStage", HeistStage);
@@ -508,8 +508,8 @@ namespace GTAO_TheECUJob
                 if (Game.Player.Money >= 660000)
                 {
                     Game.Player.Money = Game.Player.Money - 660000;
-                    this.StyleId = Style.SelectedIndex + 1;
-                    Config.SetValue<int>("Customisation", "Style", this.StyleId);
+                    this.LiftId = 1;
+                    Config.SetValue<int>("Customisation", "Lift", this.LiftId);
                     Config.Save();
                     ReloadInteiror();
                 }

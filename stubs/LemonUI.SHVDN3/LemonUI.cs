@@ -87,16 +87,19 @@ namespace LemonUI.Menus
         public int SelectedIndex
         {
             get => Items.Count == 0 ? -1 : index;
-            set { if (value >= 0 && value < Items.Count) { index = value; } }
+            set
+            {
+                if (value < 0 || value >= Items.Count || value == index) { return; }
+                index = value;
+                ItemChanged?.Invoke(this, new ItemChangedEventArgs<T>(Items[index], index));
+            }
         }
         public T SelectedItem => Items.Count == 0 ? default(T) : Items[index];
         public event ItemChangedEventHandler<T> ItemChanged;
 
         internal override void Move(int step)
         {
-            if (Items.Count == 0) { return; }
-            index = (index + step + Items.Count) % Items.Count;
-            ItemChanged?.Invoke(this, new ItemChangedEventArgs<T>(Items[index], index));
+            if (Items.Count > 0) { SelectedIndex = (index + step + Items.Count) % Items.Count; }
         }
 
         internal override string Text => Title + "<" + SelectedItem + ">";
