@@ -90,17 +90,19 @@ namespace GTA
         public static event Action FrameStep;
 
         static readonly Dictionary<string, string> shown = new Dictionary<string, string>();
-        static readonly HashSet<string> drawnThisFrame = new HashSet<string>();
+        static string help;
         static readonly List<string> texts = new List<string>();
         static string lastTexts = "";
         static int deathTime = -1;
 
         public static void Print(string line) => Out.WriteLine(line);
 
+        /// <summary>Help shown this frame; the last one of a frame is what the player sees.</summary>
+        public static void ShowHelp(string text) { help = text; }
+
         /// <summary>Prints "[kind] text" when it differs from what that kind showed last.</summary>
         public static void Show(string kind, string text)
         {
-            drawnThisFrame.Add(kind);
             if (shown.TryGetValue(kind, out string last) && last == text) { return; }
             shown[kind] = text;
             Print("[" + kind + "] " + text);
@@ -130,8 +132,8 @@ namespace GTA
         {
             GameTime += 33;
             Frame++;
-            if (!drawnThisFrame.Contains("help")) { shown.Remove("help"); }
-            drawnThisFrame.Clear();
+            if (help == null) { shown.Remove("help"); } else { Show("help", help); }
+            help = null;
             string now = string.Join(" | ", texts);
             if (now != lastTexts && now.Length > 0) { Print("[text] " + now); }
             lastTexts = now;

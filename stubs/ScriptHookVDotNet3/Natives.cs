@@ -79,7 +79,7 @@ namespace GTA.Native
                 case Hash.BEGIN_TEXT_COMMAND_THEFEED_POST: Text("notification"); break;
                 case Hash.BEGIN_TEXT_COMMAND_BUSYSPINNER_ON: Text("spinner"); break;
                 case Hash.ADD_TEXT_COMPONENT_SUBSTRING_PLAYER_NAME: text += S(a, 0); break;
-                case Hash.END_TEXT_COMMAND_DISPLAY_HELP: if (textKind == "help") { Host.Show("help", text); } break;
+                case Hash.END_TEXT_COMMAND_DISPLAY_HELP: if (textKind == "help") { Host.ShowHelp(text); } break;
                 case Hash.DRAW_TEXT:
                 case Hash.END_TEXT_COMMAND_DISPLAY_TEXT: if (textKind == "text" && text.Length > 0) { Host.DrawText(text); } break;
                 case Hash.END_TEXT_COMMAND_THEFEED_POST_MESSAGETEXT:
