@@ -28,7 +28,7 @@ namespace GTA
 
         static World()
         {
-            string file = Path.Combine(Path.GetDirectoryName(typeof(World).Assembly.Location), "models.txt");
+            string file = Path.Combine(Path.GetDirectoryName(new Uri(typeof(World).Assembly.CodeBase).LocalPath), "models.txt");
             foreach (string raw in File.ReadAllLines(file))
             {
                 string[] p = raw.Split('#')[0].Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
@@ -116,12 +116,14 @@ namespace GTA
 
         public static void DeleteEntity(int handle)
         {
-            if (handle == PlayerHandle || !Entities.Remove(handle)) { return; }
+            if (handle == PlayerHandle || !Entities.ContainsKey(handle)) { return; }
+            Vector3 was = PositionOf(Entities[handle]);
+            Entities.Remove(handle);
             foreach (BlipData b in Blips.Values.Where(b => b.Entity == handle).ToList()) { Blips.Remove(b.Handle); }
             foreach (EntityData d in Entities.Values)
             {
                 if (d.AttachedTo == handle) { d.Position = PositionOf(d); d.AttachedTo = 0; }
-                if (d.Vehicle == handle) { d.Vehicle = 0; d.Seat = -3; }
+                if (d.Vehicle == handle) { d.Vehicle = 0; d.Seat = -3; d.Position = was; }
             }
         }
 
