@@ -208,10 +208,11 @@ namespace GTA
             EntityData best = null; float bestT = float.MaxValue;
             foreach (EntityData d in Entities.Values)
             {
-                if (d.Handle == PlayerHandle || (ignoreEntity != null && d.Handle == ignoreEntity.Handle) || !d.Visible) { continue; }
                 Vector3 p = PositionOf(d);
+                // The ray starts inside an entity within 1 unit of its source (the camera in the player's head).
+                if ((ignoreEntity != null && d.Handle == ignoreEntity.Handle) || !d.Visible || p.DistanceTo(source) < 1f) { continue; }
                 float t = Vector3.Dot(p - source, dir);
-                if (t < 0f || t > length || t >= bestT) { continue; }
+                if (t < 0f || t > length + 0.5f || t >= bestT) { continue; }
                 if ((source + dir * t).DistanceTo(p) <= 0.5f) { best = d; bestT = t; }
             }
             return best == null ? new RaycastResult() : new RaycastResult(Wrap(best.Handle), source + dir * bestT);
