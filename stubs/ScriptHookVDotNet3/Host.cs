@@ -90,7 +90,7 @@ namespace GTA
         public static event Action FrameStep;
 
         static readonly Dictionary<string, string> shown = new Dictionary<string, string>();
-        static string help;
+        static string help, subtitle;
         static readonly List<string> texts = new List<string>();
         static string lastTexts = "";
         static int deathTime = -1;
@@ -99,6 +99,9 @@ namespace GTA
 
         /// <summary>Help shown this frame; the last one of a frame is what the player sees.</summary>
         public static void ShowHelp(string text) { help = text; }
+
+        /// <summary>A subtitle stays until another replaces it; the last one of a frame is what the player sees.</summary>
+        public static void ShowSubtitle(string text) { subtitle = text; }
 
         /// <summary>Prints "[kind] text" when it differs from what that kind showed last.</summary>
         public static void Show(string kind, string text)
@@ -134,6 +137,8 @@ namespace GTA
             Frame++;
             if (help == null) { shown.Remove("help"); } else { Show("help", help); }
             help = null;
+            if (subtitle != null) { Show("subtitle", subtitle); }
+            subtitle = null;
             string now = string.Join(" | ", texts);
             if (now != lastTexts && now.Length > 0) { Print("[text] " + now); }
             lastTexts = now;

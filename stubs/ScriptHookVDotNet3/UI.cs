@@ -8,7 +8,7 @@ namespace GTA.UI
 {
     public static class Screen
     {
-        public static void ShowSubtitle(string message, int duration = 2500) => Host.Show("subtitle", message);
+        public static void ShowSubtitle(string message, int duration = 2500) => Host.ShowSubtitle(message);
         public static void FadeOut(int time) => Host.Show("screen", "fade out");
         public static void FadeIn(int time) => Host.Show("screen", "fade in");
     }
