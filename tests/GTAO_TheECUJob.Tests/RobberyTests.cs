@@ -1,0 +1,76 @@
+using System;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using Xunit;
+
+namespace GTAO_TheECUJob.Tests
+{
+    public class RobberyTests
+    {
+        const string Stage4 = "[MissionStage]\nHeistStage=4\n";
+        const string ToTheTrain = "goto -168.91 -34.83 51.45; wait 2; press Context; wait 5; goto -1348.811 137.73 -96.12; wait 2; press Context; wait 5; "
+            + "goto 560.5 3183.63 41.6; wait 30; goto 70 3406.86 48.7; wait 30; ";
+        const string DestroyCylinder = "damage tr_prop_tr_break_dev_01a 1000; wait 2; ";
+
+        /// <summary>Opens the container whose lock is at lockY and picks up the ECU at ecuY (seed 1: the first container of the first and third freight cars).</summary>
+        static string OpenAndPickUp(string lockY, string ecuY) => "goto 54.76 " + lockY + " 49.57; wait 2; press Context; wait 300; goto 54.91 " + ecuY + " 49.77; wait 2; press Context; wait 5; ";
+
+        [Fact]
+        public void StopTheTrainTakeBothEcusAndDeliverThemToKdj()
+        {
+            var play = new Play(Stage4);
+            string output = play.Run(ToTheTrain + DestroyCylinder + DestroyCylinder + DestroyCylinder + DestroyCylinder + "wait 700; "
+                + OpenAndPickUp("3388.5", "3391.32") + OpenAndPickUp("3308.5", "3311.32") + "wait 30; map; goto -275.02 -768.53 32.94; wait 430; state; quit");
+            Assert.Contains("[map] Merryweather Train", output);
+            Assert.Contains("[notification] SESSANTA: Message from Sessanta: Take out the break Cylinders to stop the train.", output);
+            Assert.Contains("[help] Press ~INPUT_CONTEXT~ to break lock", output);
+            Assert.Contains("[help] Press ~INPUT_CONTEXT~ to Pickup ECU", output);
+            Assert.Contains("You got em both?", output);
+            Assert.Contains("[map] Reach Destination, (-275.02, -768.53, 32.94)", output);
+            Assert.Contains("[cutscene] tunf_drp_bag started", output);
+            Assert.Contains("[heist] passed: The ECU Job: The Robbery take $172000", output);
+            Assert.Contains("money=222000 ", output);
+            Assert.Contains("HeistStage=1", File.ReadAllText(play.Ini));
+            Assert.DoesNotContain("[error]", output);
+        }
+
+        static float Y(string nearLine) => float.Parse(nearLine.Split(',')[2].Trim(), CultureInfo.InvariantCulture);
+
+        [Theory]
+        [InlineData(1, 4.2)]
+        [InlineData(5, -4.2)]
+        public void EcusLieInTheSameContainerOfTwoDistinctFreightCars(int seed, double containerOffset)
+        {
+            string output = new Play(Stage4).Run(ToTheTrain + DestroyCylinder + DestroyCylinder + DestroyCylinder + DestroyCylinder + "wait 700; goto 54.76 3346.86 48.7; near 200; quit", seed);
+            string[] lines = output.Split('\n');
+            float[] cars = lines.Where(l => l.StartsWith("[near] freightcar,")).Select(Y).ToArray();
+            float[] ecus = lines.Where(l => l.StartsWith("[near] tr_prop_tr_control_unit_01a,")).Select(Y).ToArray();
+            Assert.Equal(3, cars.Length);
+            Assert.Equal(2, ecus.Length);
+            int[] holders = ecus.Select(e => Array.FindIndex(cars, c => Math.Abs(e - c - containerOffset) < 0.5)).ToArray();
+            Assert.DoesNotContain(-1, holders);
+            Assert.NotEqual(holders[0], holders[1]);
+        }
+
+        [Theory]
+        [InlineData(3, false)]
+        [InlineData(4, true)]
+        public void TheTrainStopsOnlyOnceAllFourBrakeCylindersAreDestroyed(int destroyed, bool stopped)
+        {
+            string output = new Play(Stage4).Run(ToTheTrain + string.Concat(Enumerable.Repeat(DestroyCylinder, destroyed)) + "wait 700; map; quit");
+            Assert.Equal(stopped, output.Contains("[map] Robbable Container"));
+            Assert.Equal(stopped, output.Contains("Were looking for two ECUs"));
+        }
+
+        [Fact]
+        public void AContainerOpensOnlyOnceTheCuttingSceneHasRun()
+        {
+            string output = new Play(Stage4).Run(ToTheTrain + DestroyCylinder + DestroyCylinder + DestroyCylinder + DestroyCylinder + "wait 700; "
+                + "goto 54.76 3388.5 49.57; wait 2; press Context; wait 100; goto 54.91 3391.32 49.77; wait 2; state; wait 200; quit");
+            string cutting = output.Substring(output.IndexOf("[help] Press ~INPUT_CONTEXT~ to break lock"));
+            Assert.DoesNotContain("Pickup ECU", cutting.Substring(0, cutting.IndexOf("[state]")));
+            Assert.Contains("[help] Press ~INPUT_CONTEXT~ to Pickup ECU", cutting.Substring(cutting.IndexOf("[state]")));
+        }
+    }
+}
