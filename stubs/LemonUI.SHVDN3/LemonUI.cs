@@ -17,7 +17,6 @@ namespace LemonUI
 
         public void Add(NativeMenu menu) { if (!menus.Contains(menu)) { menus.Add(menu); } }
         public bool AreAnyVisible => menus.Any(m => m.Visible);
-        public void HideAll() { foreach (NativeMenu m in menus) { m.Visible = false; } }
 
         public void Process()
         {
@@ -55,8 +54,7 @@ namespace LemonUI.Menus
 {
     public class NativeItem
     {
-        public NativeItem(string title) : this(title, "") { }
-        public NativeItem(string title, string description) { Title = title; Description = description; }
+        public NativeItem(string title) { Title = title; }
 
         public string Title { get; set; }
         public string Description { get; set; }
@@ -105,16 +103,6 @@ namespace LemonUI.Menus
         internal override string Text => Title + "<" + SelectedItem + ">";
     }
 
-    public class NativeSubmenuItem : NativeItem
-    {
-        public NativeSubmenuItem(NativeMenu menu, NativeMenu parent) : base(menu.Title)
-        {
-            Menu = menu;
-            Activated += (s, e) => { parent.Visible = false; menu.Parent = parent; menu.Visible = true; };
-        }
-        public NativeMenu Menu { get; }
-    }
-
     public class NativeMenu
     {
         string shown;
@@ -127,25 +115,17 @@ namespace LemonUI.Menus
         public string Subtitle { get; set; }
         public bool Visible { get; set; }
         public object Banner { get; set; }
-        public NativeMenu Parent { get; set; }
         public List<NativeItem> Items { get; } = new List<NativeItem>();
         public int SelectedIndex { get; set; }
         public NativeItem SelectedItem => Items.Count == 0 ? null : Items[SelectedIndex];
 
         public void Add(NativeItem item) => Items.Add(item);
-        public NativeSubmenuItem AddSubMenu(NativeMenu menu)
-        {
-            var item = new NativeSubmenuItem(menu, this);
-            Add(item);
-            return item;
-        }
 
         internal void ProcessControls()
         {
             if (Game.IsControlJustPressed(GTA.Control.FrontendCancel))
             {
                 Visible = false;
-                if (Parent != null) { Parent.Visible = true; }
                 return;
             }
             if (Items.Count == 0) { return; }

@@ -40,12 +40,9 @@ namespace GTA
         public int Handle { get; }
         internal EntityData D => World.Data(Handle);
 
-        public static Entity FromHandle(int handle) => World.Wrap(handle);
-
         public bool Exists() => World.Entities.ContainsKey(Handle);
         public void Delete() => World.DeleteEntity(Handle);
         public void MarkAsNoLongerNeeded() { D.Persistent = false; }
-        public bool IsPersistent { get => D.Persistent; set => D.Persistent = value; }
 
         public Model Model => new Model(D.ModelHash);
 
@@ -64,13 +61,10 @@ namespace GTA
             get { float h = Rotation.Z % 360f; return h < 0 ? h + 360f : h; }
             set { var d = D; d.Rotation = new Vector3(d.Rotation.X, d.Rotation.Y, value); }
         }
-        public Vector3 ForwardVector => World.Turn(Rotation, new Vector3(0f, 1f, 0f));
         public Vector3 GetOffsetPosition(Vector3 offset) => Position + World.Turn(Rotation, offset);
 
         public int Health { get => D.Health; set => D.Health = value; }
-        public int MaxHealth { get => D.MaxHealth; set => D.MaxHealth = value; }
         public bool IsAlive => Exists() && D.Health > 0;
-        public bool IsDead => !IsAlive;
         public int Opacity { get => D.Alpha; set => D.Alpha = value; }
         public bool IsVisible { get => D.Visible; set => D.Visible = value; }
         public bool IsPositionFrozen { get => D.Frozen; set => D.Frozen = value; }
@@ -79,12 +73,7 @@ namespace GTA
         public int LodDistance { get => D.LodDistance; set => D.LodDistance = value; }
         public bool IsOnScreen => World.IsOnScreen(Position);
 
-        public bool IsAttached() => D.AttachedTo != 0;
         public void Detach() { var d = D; d.Position = Position; d.Rotation = Rotation; d.AttachedTo = 0; }
-        public void AttachTo(Entity entity, Vector3 position = default(Vector3), Vector3 rotation = default(Vector3))
-        {
-            World.Attach(Handle, entity.Handle, position, rotation);
-        }
 
         public Blip AttachedBlip => World.BlipOf(Handle);
         public Blip AddBlip() => World.AddBlip(new BlipData { Entity = Handle });
@@ -105,8 +94,6 @@ namespace GTA
         public TaskInvoker Task => new TaskInvoker(this);
         public Vehicle CurrentVehicle => D.Vehicle != 0 && World.Entities.ContainsKey(D.Vehicle) ? new Vehicle(D.Vehicle) : null;
         public Vehicle LastVehicle => CurrentVehicle;
-        public bool IsInVehicle() => CurrentVehicle != null;
-        public bool IsInVehicle(Vehicle vehicle) => CurrentVehicle == vehicle;
         public void SetIntoVehicle(Vehicle vehicle, VehicleSeat seat) => World.SeatPed(this, vehicle, (int)seat);
         public bool IsSwimmingUnderWater => false;
         public Vector3 LastWeaponImpactPosition => Vector3.Zero;
@@ -124,24 +111,19 @@ namespace GTA
     {
         public Vehicle(int handle) : base(handle) { }
 
-        public Ped Driver => GetPedOnSeat(VehicleSeat.Driver);
-        public Ped GetPedOnSeat(VehicleSeat seat)
+        public Ped Driver
         {
-            foreach (EntityData d in World.Entities.Values) { if (d.Kind == 1 && d.Vehicle == Handle && d.Seat == (int)seat) { return new Ped(d.Handle); } }
-            return null;
+            get { foreach (EntityData d in World.Entities.Values) { if (d.Kind == 1 && d.Vehicle == Handle && d.Seat == -1) { return new Ped(d.Handle); } } return null; }
         }
         public Ped[] Occupants
         {
             get { var l = new List<Ped>(); foreach (EntityData d in World.Entities.Values) { if (d.Kind == 1 && d.Vehicle == Handle) { l.Add(new Ped(d.Handle)); } } return l.ToArray(); }
         }
         public int PassengerCapacity => World.Catalogue.TryGetValue(D.ModelHash, out string k) && k == "heli" ? 3 : (Model.IsCar ? 3 : 1);
-        public float Speed { get => D.Speed; set => D.Speed = value; }
         public float ForwardSpeed { get => D.Speed; set => D.Speed = value; }
         public VehicleLockStatus LockStatus { get; set; }
         public VehicleLandingGearState LandingGearState { get; set; }
         public VehicleModCollection Mods => new VehicleModCollection(this);
-        public float EngineHealth { get; set; } = 1000f;
-        public float BodyHealth { get; set; } = 1000f;
     }
 
     public sealed class Prop : Entity
@@ -183,8 +165,6 @@ namespace GTA
         public bool IsHelicopter => Kind == "heli";
         public bool IsPlane => Kind == "plane";
         public bool IsBoat => Kind == "boat";
-        public bool IsTrain => Kind == "train";
-        public bool IsProp => Kind == "prop";
 
         public void Request() { if (IsValid) { World.Loaded.Add("model:" + Hash); } }
         public bool Request(int timeout) { Request(); return IsLoaded; }
@@ -212,7 +192,7 @@ namespace GTA
         public BlipSprite Sprite = BlipSprite.Standard;
         public BlipColor Color = BlipColor.White;
         public int Alpha = 255;
-        public bool IsShortRange, ShowRoute, ShowCone, IsFlashing;
+        public bool IsShortRange, ShowCone;
     }
 
     public sealed class Blip : IEquatable<Blip>
@@ -231,8 +211,6 @@ namespace GTA
         public float Scale { get => D.Scale; set => D.Scale = value; }
         public int Rotation { get => (int)D.Rotation; set => D.Rotation = value; }
         public bool IsShortRange { get => D.IsShortRange; set => D.IsShortRange = value; }
-        public bool ShowRoute { get => D.ShowRoute; set => D.ShowRoute = value; }
-        public bool IsFlashing { get => D.IsFlashing; set => D.IsFlashing = value; }
         public bool ShowCone { get => D.ShowCone; set => D.ShowCone = value; }
 
         public bool Equals(Blip other) => !ReferenceEquals(other, null) && other.Handle == Handle;
@@ -240,34 +218,17 @@ namespace GTA
         public override int GetHashCode() => Handle;
     }
 
-    public sealed class Weapon
-    {
-        readonly Ped owner; readonly uint hash;
-        internal Weapon(Ped owner, uint hash) { this.owner = owner; this.hash = hash; }
-        public WeaponHash Hash => (WeaponHash)hash;
-        public int Ammo
-        {
-            get => owner.D.Weapons.TryGetValue(hash, out int a) ? a : 0;
-            set => owner.D.Weapons[hash] = value;
-        }
-    }
-
     public sealed class WeaponCollection
     {
         readonly Ped owner;
         internal WeaponCollection(Ped owner) { this.owner = owner; }
 
-        public Weapon Current => new Weapon(owner, owner.D.CurrentWeapon);
-        public bool HasWeapon(WeaponHash hash) => owner.D.Weapons.ContainsKey((uint)hash);
-        public Weapon Give(WeaponHash hash, int ammoCount, bool equipNow, bool isAmmoLoaded)
+        public void Give(WeaponHash hash, int ammoCount, bool equipNow, bool isAmmoLoaded)
         {
             var d = owner.D;
             d.Weapons[(uint)hash] = (d.Weapons.TryGetValue((uint)hash, out int a) ? a : 0) + ammoCount;
             if (equipNow) { d.CurrentWeapon = (uint)hash; }
-            return new Weapon(owner, (uint)hash);
         }
-        public void Remove(WeaponHash hash) => owner.D.Weapons.Remove((uint)hash);
-        public void RemoveAll() => owner.D.Weapons.Clear();
     }
 
     /// <summary>Tasks are recorded on the ped; other peds and vehicles do not move by themselves.</summary>
@@ -280,14 +241,11 @@ namespace GTA
         public void ClearAll() => Set("");
         public void ClearAllImmediately() => Set("");
         public void FightAgainst(Ped target) => Set("fight " + target.Handle);
-        public void FightAgainst(Ped target, int duration) => Set("fight " + target.Handle);
         public void GoTo(Vector3 position, int timeout = -1) => Set("goto " + position);
-        public void GoTo(Entity target, Vector3 offset = default(Vector3), int timeout = -1) => Set("goto " + target.Handle);
         public void GuardCurrentPosition() => Set("guard");
         public void AchieveHeading(float heading, int timeout = 0) => Set("heading " + heading);
         public void ChaseWithGroundVehicle(Ped target) => Set("chase " + target.Handle);
         public void LeaveVehicle(LeaveVehicleFlags flags = LeaveVehicleFlags.None) => World.LeaveVehicle(ped);
-        public void LeaveVehicle(int flags) => World.LeaveVehicle(ped);
         public void PlayAnimation(string animDict, string animName, float speed, int duration, AnimationFlags flags) => Set("anim " + animDict + " " + animName);
         public void StartHeliMission(Vehicle heli, Entity target, VehicleMissionType missionType, float cruiseSpeed, float targetReachedDist, int flightHeight, int minHeightAboveTerrain, float heliOrientation = -1f, float slowDownDistance = -1f, int missionFlags = 0)
             => Set("heli " + missionType + " " + target.Handle);
@@ -307,7 +265,6 @@ namespace GTA
         readonly Vehicle vehicle;
         internal VehicleModCollection(Vehicle vehicle) { this.vehicle = vehicle; }
         public VehicleMod this[VehicleModType type] => new VehicleMod(vehicle, (int)type);
-        public void InstallModKit() { }
         int Get(int key) => vehicle.D.Mods.TryGetValue(key, out int i) ? i : 0;
         public VehicleColor PrimaryColor { get => (VehicleColor)Get(-1); set => vehicle.D.Mods[-1] = (int)value; }
         public VehicleColor SecondaryColor { get => (VehicleColor)Get(-2); set => vehicle.D.Mods[-2] = (int)value; }

@@ -12,16 +12,16 @@ namespace GTA
 
     public enum WeaponHash : uint
     {
-        Unarmed = 2725352035, Pistol = 453432689, MicroSMG = 324215364, CarbineRifle = 2210333304, RPG = 2982836145,
+        Pistol = 453432689, MicroSMG = 324215364, CarbineRifle = 2210333304, RPG = 2982836145,
         HomingLauncher = 1672152130, GrenadeLauncher = 2726580491, Railgun = 1834241177, Grenade = 2481070269,
         StickyBomb = 741814745, Parachute = 4222310262
     }
 
-    public enum VehicleWeaponHash : uint { Invalid = 4294967295, PlaneRocket = 3473446624, PlayerBuzzard = 1186503822 }
+    public enum VehicleWeaponHash : uint { PlaneRocket = 3473446624, PlayerBuzzard = 1186503822 }
 
     public enum Control
     {
-        Jump = 22, Enter = 23, Attack = 24, Aim = 25, Phone = 27, Context = 51, PhoneCancel = 177,
+        Phone = 27, Context = 51, PhoneCancel = 177,
         FrontendDown = 187, FrontendUp = 188, FrontendLeft = 189, FrontendRight = 190, FrontendAccept = 201, FrontendCancel = 202
     }
 
@@ -29,9 +29,9 @@ namespace GTA
     public enum BlipColor { White = 0, Red = 1, Green = 2, Blue = 3, Yellow = 5 }
     public enum MarkerType { VerticalCylinder = 1, ChevronUpx1 = 20 }
     public enum IntersectFlags { Everything = -1 }
-    public enum AnimationFlags { None = 0, Loop = 1 }
+    public enum AnimationFlags { Loop = 1 }
     public enum FiringPattern : uint { FullAuto = 3337513804, BurstFire = 3607063905, BurstFireRifle = 2627734313, BurstFireSMG = 3607063906, BurstFireMicro = 1122960381, SingleShot = 1566631136 }
-    public enum VehicleSeat { None = -3, Any = -2, Driver = -1, Passenger = 0, LeftRear = 1, RightRear = 2 }
+    public enum VehicleSeat { Driver = -1 }
     public enum VehicleColor { MetallicRed = 27, MatteBlack = 12 }
     public enum VehicleModType
     {
@@ -39,10 +39,9 @@ namespace GTA
         RightFender = 9, Roof = 10, Engine = 11, Brakes = 12, Transmission = 13, Horns = 14, Suspension = 15, Armor = 16,
         FrontWheel = 23, RearWheel = 24, Livery = 48
     }
-    public enum VehicleLockStatus { None = 0, Unlocked = 1, Locked = 2, CanBeBrokenIntoPersist = 7 }
+    public enum VehicleLockStatus { Unlocked = 1, CanBeBrokenIntoPersist = 7 }
     public enum VehicleLandingGearState { Deployed = 0, Retracted = 3, Broken = 4 }
-    public enum VehicleWindowTint { None = 0 }
-    public enum VehicleMissionType { None = 0, Attack = 6, PoliceBehaviour = 22 }
+    public enum VehicleMissionType { Attack = 6, PoliceBehaviour = 22 }
     public enum LeaveVehicleFlags { None = 0 }
     public enum AudioFlags { LoadMPData = 0 }
 }

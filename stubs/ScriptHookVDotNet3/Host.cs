@@ -15,12 +15,10 @@ namespace GTA
         public event EventHandler Aborted;
 
         public string Name => GetType().Name;
-        public int Interval { get; set; }
         internal bool Running = true;
 
         internal void RaiseTick() => Tick?.Invoke(this, EventArgs.Empty);
         internal void RaiseAborted() => Aborted?.Invoke(this, EventArgs.Empty);
-        public void Abort() { Running = false; }
 
         /// <summary>Advances game time by at least one frame without re-entering the script.</summary>
         public static void Wait(int ms) => Host.Advance(ms);
@@ -78,7 +76,7 @@ namespace GTA
     public static class Host
     {
         public static TextWriter Out = Console.Out;
-        public static int GameTime, Frame;
+        public static int GameTime;
         public static Random Random = new Random(0);
         /// <summary>The game folder: the mod's relative paths (scripts//...) resolve under it.</summary>
         public static string GameFolder = Directory.GetCurrentDirectory();
@@ -86,8 +84,6 @@ namespace GTA
         public static readonly HashSet<Control> Queued = new HashSet<Control>();
         public static bool CameraApp;
         public static float CameraPitch;
-        /// <summary>Runs after every frame, inside waits too: the stand-in libraries' own per-frame work.</summary>
-        public static event Action FrameStep;
 
         static readonly Dictionary<string, string> shown = new Dictionary<string, string>();
         static string help, subtitle;
@@ -134,7 +130,6 @@ namespace GTA
         internal static void Step()
         {
             GameTime += 33;
-            Frame++;
             if (help == null) { shown.Remove("help"); } else { Show("help", help); }
             help = null;
             if (subtitle != null) { Show("subtitle", subtitle); }
@@ -150,7 +145,6 @@ namespace GTA
                 else if (GameTime - deathTime >= 5000) { player.Health = 200; deathTime = -1; }
             }
             Native.Natives.Step();
-            FrameStep?.Invoke();
         }
     }
 }

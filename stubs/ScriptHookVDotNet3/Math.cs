@@ -10,19 +10,11 @@ namespace GTA.Math
         public Vector3(float x, float y, float z) { X = x; Y = y; Z = z; }
 
         public static Vector3 Zero => new Vector3(0f, 0f, 0f);
-        public static Vector3 WorldUp => new Vector3(0f, 0f, 1f);
 
         public float Length() => (float)System.Math.Sqrt(X * X + Y * Y + Z * Z);
-        public float LengthSquared() => X * X + Y * Y + Z * Z;
-        public Vector3 Normalized { get { float l = Length(); return l == 0f ? Zero : this / l; } }
-        public void Normalize() { this = Normalized; }
         public float DistanceTo(Vector3 p) => (p - this).Length();
-        public float DistanceToSquared(Vector3 p) => (p - this).LengthSquared();
-        public float DistanceTo2D(Vector3 p) => new Vector3(p.X - X, p.Y - Y, 0f).Length();
-        public static float Distance(Vector3 a, Vector3 b) => a.DistanceTo(b);
-        public static float DistanceSquared(Vector3 a, Vector3 b) => a.DistanceToSquared(b);
+        public float DistanceToSquared(Vector3 p) => Dot(p - this, p - this);
         public static float Dot(Vector3 a, Vector3 b) => a.X * b.X + a.Y * b.Y + a.Z * b.Z;
-        public static Vector3 Cross(Vector3 a, Vector3 b) => new Vector3(a.Y * b.Z - a.Z * b.Y, a.Z * b.X - a.X * b.Z, a.X * b.Y - a.Y * b.X);
 
         /// <summary>A point at the given distance around this one, in a random direction on the ground plane.</summary>
         public Vector3 Around(float distance)

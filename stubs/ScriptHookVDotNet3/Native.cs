@@ -28,9 +28,6 @@ namespace GTA.Native
         public static implicit operator InputArgument(Model value) => new InputArgument(value.Hash);
         public static implicit operator InputArgument(RelationshipGroup value) => new InputArgument(value.Hash);
         public static implicit operator InputArgument(OutputArgument value) => new InputArgument(value);
-        public static implicit operator InputArgument(Hash value) => new InputArgument((int)(ulong)value);
-        public static implicit operator InputArgument(PedHash value) => new InputArgument((int)value);
-        public static implicit operator InputArgument(VehicleHash value) => new InputArgument((int)value);
         public static implicit operator InputArgument(WeaponHash value) => new InputArgument((int)value);
         public static implicit operator InputArgument(VehicleWeaponHash value) => new InputArgument((int)value);
     }

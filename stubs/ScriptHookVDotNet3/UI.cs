@@ -18,8 +18,8 @@ namespace GTA.UI
         public static int Show(string message, bool blinking = false) { Host.Print("[notification] " + message); return 0; }
     }
 
-    public enum Font { ChaletLondon = 0, HouseScript = 1, Monospace = 2, ChaletComprimeCologne = 4, Pricedown = 7 }
-    public enum Alignment { Center = 0, Left = 1, Right = 2 }
+    /// <summary>Only its name is used by the mod (an alias).</summary>
+    public enum Font { ChaletLondon = 0 }
 }
 
 namespace GTA.NaturalMotion
@@ -37,7 +37,6 @@ namespace GTA
 
         public Scaleform(string scaleformID) { Name = scaleformID; }
         public string Name { get; }
-        public bool IsLoaded => true;
 
         public void CallFunction(string function, params object[] arguments)
         {
@@ -48,6 +47,5 @@ namespace GTA
         }
 
         public void Render3D(Vector3 position, Vector3 rotation, Vector3 scale) { }
-        public void Render2D() { }
     }
 }

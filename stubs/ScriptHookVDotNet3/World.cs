@@ -244,18 +244,13 @@ namespace GTA
     {
         public static Player Player { get; } = new Player();
         public static int GameTime => Host.GameTime;
-        public static int FrameCount => Host.Frame;
         public static bool IsControlJustPressed(Control control) => Host.JustPressed.Contains(control);
-        public static bool IsControlPressed(Control control) => Host.JustPressed.Contains(control);
         public static void DisableControlThisFrame(Control control) { }
-        public static void EnableControlThisFrame(Control control) { }
     }
 
     public static class GameplayCamera
     {
         public static Vector3 Position => World.CameraPosition;
-        public static Vector3 Rotation => World.CameraRotation;
-        public static Vector3 Direction => World.Turn(World.CameraRotation, new Vector3(0f, 1f, 0f));
     }
 
     public static class Audio
