@@ -4,7 +4,6 @@ namespace GTAO_TheECUJob.Tests
 {
     public class AutoshopTests
     {
-        const string EnterShop = "goto -168.91 -34.83 51.45; wait 2; press Context; wait 5; ";
         const string AtLocker = "goto -1349.88 146.98 -100.19; ";
         const string HealthPack = "-1348.4619 145.43317 -99.29005";
         const string Grenade = "-1350.9185 145.4572 -99.325294";
@@ -12,7 +11,7 @@ namespace GTAO_TheECUJob.Tests
         [Fact]
         public void EnterUseBoardAndLockerThenExit()
         {
-            string output = new Play().Run(EnterShop + "state; goto -1348.811 137.73 -96.12; wait 200; "
+            string output = new Play().Run(Play.EnterShop + "state; goto -1348.811 137.73 -96.12; wait 200; "
                 + AtLocker + "damage mp_m_freemode_01 150; face " + HealthPack + "; wait 2; press Context; wait 2; state; "
                 + "face -1349.88 150 -99.5; wait 2; press Context; wait 2; press FrontendDown; wait 1; press FrontendAccept; wait 2; state; press FrontendCancel; wait 2; "
                 + "goto -1358.061 167.81 -99.80; wait 2; press Context; wait 5; state; quit");
@@ -34,7 +33,7 @@ namespace GTAO_TheECUJob.Tests
         [InlineData(Grenade, "Grenade:10", "health=50 ")]
         public void TheGearAimedAtIsTheGearTaken(string target, string given, string unchanged)
         {
-            string output = new Play().Run(EnterShop + AtLocker + "damage mp_m_freemode_01 150; face " + target + "; wait 2; press Context; wait 2; state; quit");
+            string output = new Play().Run(Play.EnterShop + AtLocker + "damage mp_m_freemode_01 150; face " + target + "; wait 2; press Context; wait 2; state; quit");
             Assert.Contains(given, output);
             Assert.Contains(unchanged, output);
             Assert.DoesNotContain("[menu] Gunlocker", output);

@@ -1,4 +1,3 @@
-using System.IO;
 using GTA;
 using GTA.Math;
 using GTA.Native;
@@ -8,7 +7,7 @@ namespace GTAO_TheECUJob.Tests
 {
     public class ImpoundedCarTests
     {
-        const string StartPart = "goto -168.91 -34.83 51.45; wait 2; press Context; wait 5; goto -1348.811 137.73 -96.12; wait 2; press Context; wait 400; ";
+        const string StartPart = Play.StartHeist + "wait 400; ";
 
         [Fact]
         public void RecoverTheCarLoseTheCopsAndDeliverIt()
@@ -23,7 +22,7 @@ namespace GTAO_TheECUJob.Tests
             Assert.Contains("[cutscene] tun_shop_ext started", output);
             Assert.Contains("[heist] passed: The ECU Job: Impounded Car take $10000", output);
             Assert.Contains("money=60000 ", output);
-            Assert.Contains("HeistStage=2", File.ReadAllText(play.Ini));
+            Assert.Contains("HeistStage=2", play.Ini);
             Assert.Contains("\"PREP4_1\", true, \"SCHEDULE\", \"PREP4_2\", false", output);
             Assert.DoesNotContain("[error]", output);
         }
@@ -36,7 +35,7 @@ namespace GTAO_TheECUJob.Tests
             Assert.Contains("[heist] failed: The ECU Job : Sessanta's Car: You Died", output);
             Assert.Contains("[near] tailgater2", output.Substring(output.IndexOf("[heist] failed")));
             Assert.DoesNotContain("[near] ", output.Substring(output.IndexOf("[state]")));
-            Assert.False(File.Exists(play.Ini) && File.ReadAllText(play.Ini).Contains("HeistStage=2"));
+            Assert.DoesNotContain("HeistStage=2", play.Ini);
         }
 
         [Fact]

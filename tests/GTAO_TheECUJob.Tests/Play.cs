@@ -7,22 +7,27 @@ namespace GTAO_TheECUJob.Tests
     /// <summary>Plays a console session of the game stand-in with the mod, in a game folder of its own.</summary>
     public sealed class Play
     {
-        public string Dir { get; } = Path.Combine(Path.GetTempPath(), "ecujob-" + Guid.NewGuid().ToString("N"));
-        public string Output { get; private set; } = "";
+        /// <summary>Enters the auto shop at Burton; then goes to the start marker and presses Context there.</summary>
+        public const string EnterShop = "goto -168.91 -34.83 51.45; wait 2; press Context; wait 5; ";
+        public const string StartHeist = EnterShop + "goto -1348.811 137.73 -96.12; wait 2; press Context; wait 5; ";
+
+        readonly string dir = Path.Combine(Path.GetTempPath(), "ecujob-" + Guid.NewGuid().ToString("N"));
+        /// <summary>The ini as the session left it.</summary>
+        public string Ini { get; private set; } = "";
 
         public Play(string ini = null)
         {
-            Directory.CreateDirectory(Path.Combine(Dir, "scripts"));
-            if (ini != null) { File.WriteAllText(Ini, ini); }
+            Directory.CreateDirectory(Path.Combine(dir, "scripts"));
+            if (ini != null) { File.WriteAllText(IniPath, ini); }
         }
 
-        public string Ini => Path.Combine(Dir, "scripts", "GTAO_TheECUJob.ini");
+        string IniPath => Path.Combine(dir, "scripts", "GTAO_TheECUJob.ini");
 
         public string Run(string commands, int seed = 1)
         {
             string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "GameHost.exe");
             bool mono = Type.GetType("Mono.Runtime") != null;
-            var start = new ProcessStartInfo(mono ? "mono" : exe, (mono ? "\"" + exe + "\" " : "") + "--seed " + seed + " --dir \"" + Dir + "\"")
+            var start = new ProcessStartInfo(mono ? "mono" : exe, (mono ? "\"" + exe + "\" " : "") + "--seed " + seed + " --dir \"" + dir + "\"")
             {
                 UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true
             };
@@ -30,10 +35,12 @@ namespace GTAO_TheECUJob.Tests
             {
                 p.StandardInput.Write(commands.Replace("; ", "\n") + "\n");
                 p.StandardInput.Close();
-                Output = p.StandardOutput.ReadToEnd();
+                string output = p.StandardOutput.ReadToEnd();
                 p.WaitForExit();
+                Ini = File.Exists(IniPath) ? File.ReadAllText(IniPath) : "";
+                Directory.Delete(dir, true);
+                return output;
             }
-            return Output;
         }
     }
 }

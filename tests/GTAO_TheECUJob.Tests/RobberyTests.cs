@@ -1,6 +1,5 @@
 using System;
 using System.Globalization;
-using System.IO;
 using System.Linq;
 using Xunit;
 
@@ -9,8 +8,7 @@ namespace GTAO_TheECUJob.Tests
     public class RobberyTests
     {
         const string Stage4 = "[MissionStage]\nHeistStage=4\n";
-        const string ToTheTrain = "goto -168.91 -34.83 51.45; wait 2; press Context; wait 5; goto -1348.811 137.73 -96.12; wait 2; press Context; wait 5; "
-            + "goto 560.5 3183.63 41.6; wait 30; goto 70 3406.86 48.7; wait 30; ";
+        const string ToTheTrain = Play.StartHeist + "goto 560.5 3183.63 41.6; wait 30; goto 70 3406.86 48.7; wait 30; ";
         const string DestroyCylinder = "damage tr_prop_tr_break_dev_01a 1000; wait 2; ";
 
         /// <summary>Opens the container whose lock is at lockY and picks up the ECU at ecuY (seed 1: the first container of the first and third freight cars).</summary>
@@ -31,7 +29,7 @@ namespace GTAO_TheECUJob.Tests
             Assert.Contains("[cutscene] tunf_drp_bag started", output);
             Assert.Contains("[heist] passed: The ECU Job: The Robbery take $172000", output);
             Assert.Contains("money=222000 ", output);
-            Assert.Contains("HeistStage=1", File.ReadAllText(play.Ini));
+            Assert.Contains("HeistStage=1", play.Ini);
             Assert.DoesNotContain("[error]", output);
         }
 

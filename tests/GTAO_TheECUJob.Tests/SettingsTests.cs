@@ -11,7 +11,6 @@ namespace GTAO_TheECUJob.Tests
         /// <summary>Presses each control in its own frame.</summary>
         static string Press(params string[] controls) => string.Join("; ", controls.Select(c => "press " + c + "; wait 1"));
 
-        const string EnterShop = "goto -168.91 -34.83 51.45; wait 2; press Context; wait 5; ";
         const string OpenMenu = "call The ECU Job Settings; wait 100; ";
         // From the top of the menu: Style 3, its Purchase Style.
         static readonly string BuyStyle3 = Press("FrontendDown", "FrontendDown", "FrontendDown", "FrontendRight", "FrontendRight", "FrontendDown", "FrontendDown", "FrontendAccept");
@@ -20,7 +19,7 @@ namespace GTAO_TheECUJob.Tests
         public void MenuSetsLocationAndBuysStyleAndLiftAndTheyStayAfterRestart()
         {
             var play = new Play(DefaultIni);
-            string output = play.Run(EnterShop + "money 1000000; " + OpenMenu
+            string output = play.Run(Play.EnterShop + "money 1000000; " + OpenMenu
                 + Press("FrontendDown", "FrontendRight", "FrontendRight", "FrontendDown", "FrontendAccept", "FrontendUp", "FrontendUp") + "; map; "
                 + BuyStyle3 + "; " + Press("FrontendUp", "FrontendUp", "FrontendUp", "FrontendUp", "FrontendUp", "FrontendUp", "FrontendAccept")
                 + "; state; interior; restart; wait 2; map; quit");
@@ -30,7 +29,7 @@ namespace GTAO_TheECUJob.Tests
             string interior = output.Split('\n').First(l => l.StartsWith("[interior]"));
             Assert.Contains("entity_set_style_3,", interior);
             Assert.Contains("entity_set_car_lift_purchase,", interior);
-            string ini = File.ReadAllText(play.Ini);
+            string ini = play.Ini;
             Assert.Contains("Location=2", ini);
             Assert.Contains("Style=3", ini);
             Assert.Contains("Lift=1", ini);
@@ -45,10 +44,10 @@ namespace GTAO_TheECUJob.Tests
         public void StyleIsBoughtOnlyWithEnoughMoney(int money, bool bought)
         {
             var play = new Play(DefaultIni);
-            string output = play.Run(EnterShop + "money " + money + "; " + OpenMenu + BuyStyle3 + "; state; interior; quit");
+            string output = play.Run(Play.EnterShop + "money " + money + "; " + OpenMenu + BuyStyle3 + "; state; interior; quit");
             Assert.Contains("money=" + (bought ? 0 : money) + " ", output);
             Assert.Equal(bought, output.Contains("entity_set_style_3,"));
-            Assert.Contains(bought ? "Style=3" : "Style=4", File.ReadAllText(play.Ini));
+            Assert.Contains(bought ? "Style=3" : "Style=4", play.Ini);
         }
 
         [Fact]
@@ -58,7 +57,7 @@ namespace GTAO_TheECUJob.Tests
             string output = play.Run("wait 2; map; " + OpenMenu + "quit");
             Assert.Contains("[map] The ECU Job : Autoshop, (236.09, -1876.17, 25.39)", output);
             Assert.Contains(">Difficulty : <80%><", output);
-            Assert.Contains("HeistStage=1", File.ReadAllText(play.Ini));
+            Assert.Contains("HeistStage=1", play.Ini);
         }
     }
 }

@@ -1,4 +1,3 @@
-using System.IO;
 using Xunit;
 
 namespace GTAO_TheECUJob.Tests
@@ -6,7 +5,7 @@ namespace GTAO_TheECUJob.Tests
     public class TrainInventoryTests
     {
         const string Stage2 = "[MissionStage]\nHeistStage=2\n";
-        const string StartPart = "goto -168.91 -34.83 51.45; wait 2; press Context; wait 5; goto -1348.811 137.73 -96.12; wait 2; press Context; wait 5; goto -162.27 -2365.40 10.9; wait 40; ";
+        const string StartPart = Play.StartHeist + "goto -162.27 -2365.40 10.9; wait 40; ";
         // With --seed 1 the manifest clipboard lies at the rear of the ship and the bag at the front.
         const string AtClipboard = "goto -222.5 -2363.55 25.83; face -225.96 -2363.55 25.83; wait 2; ";
 
@@ -22,7 +21,7 @@ namespace GTAO_TheECUJob.Tests
             Assert.Contains("[subtitle] Steal the ~g~cutting saw", output);
             Assert.Contains("[heist] passed: The ECU Job: Train Inventory take $50000", output);
             Assert.Contains("money=100000 ", output);
-            Assert.Contains("HeistStage=3", File.ReadAllText(play.Ini));
+            Assert.Contains("HeistStage=3", play.Ini);
             Assert.DoesNotContain("[error]", output);
         }
 
