@@ -14,9 +14,9 @@ namespace GTA
         public int Kind; // 1 ped, 2 vehicle, 3 prop
         public int ModelHash;
         public Vector3 Position, Rotation;
-        public int Health, MaxHealth, Armor;
+        public int Health, Armor;
         public int Alpha = 255;
-        public bool Visible = true, Frozen, Collision = true, Invincible, Persistent = true;
+        public bool Visible = true, Frozen, Collision = true, Invincible;
         public int AttachedTo;
         public Vector3 AttachOffset, AttachRotation;
         public int Vehicle, Seat = -3;
@@ -42,7 +42,7 @@ namespace GTA
 
         public bool Exists() => World.Entities.ContainsKey(Handle);
         public void Delete() => World.DeleteEntity(Handle);
-        public void MarkAsNoLongerNeeded() { D.Persistent = false; }
+        public void MarkAsNoLongerNeeded() { }
 
         public Model Model => new Model(D.ModelHash);
 

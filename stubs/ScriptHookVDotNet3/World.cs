@@ -87,7 +87,7 @@ namespace GTA
         public static EntityData Create(int kind, int model, Vector3 position, Vector3 rotation)
         {
             var d = new EntityData { Handle = nextHandle++, Kind = kind, ModelHash = model, Position = position, Rotation = rotation };
-            d.Health = d.MaxHealth = kind == 1 ? 200 : 1000;
+            d.Health = kind == 1 ? 200 : 1000;
             Entities[d.Handle] = d;
             return d;
         }
