@@ -392,6 +392,8 @@ namespace GTAO_TheECUJob
 
 
                     }
+                    ArmouredTrainTest.DeleteBlip();
+                    ArmouredTrainTest = null;
 
 
 

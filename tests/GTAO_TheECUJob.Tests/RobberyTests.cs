@@ -19,7 +19,7 @@ namespace GTAO_TheECUJob.Tests
         {
             var play = new Play(Stage4);
             string output = play.Run(ToTheTrain + DestroyCylinder + DestroyCylinder + DestroyCylinder + DestroyCylinder + "wait 700; "
-                + OpenAndPickUp("3388.5", "3391.32") + OpenAndPickUp("3308.5", "3311.32") + "wait 30; map; goto -275.02 -768.53 32.94; wait 430; state; quit");
+                + OpenAndPickUp("3388.5", "3391.32") + OpenAndPickUp("3308.5", "3311.32") + "wait 30; map; goto -275.02 -768.53 32.94; wait 430; state; press FrontendAccept; wait 5; " + Play.EnterShop + "quit");
             Assert.Contains("[map] Merryweather Train", output);
             Assert.Contains("[notification] SESSANTA: Message from Sessanta: Take out the break Cylinders to stop the train.", output);
             Assert.Contains("[help] Press ~INPUT_CONTEXT~ to break lock", output);
@@ -30,6 +30,18 @@ namespace GTAO_TheECUJob.Tests
             Assert.Contains("[heist] passed: The ECU Job: The Robbery take $172000", output);
             Assert.Contains("money=222000 ", output);
             Assert.Contains("HeistStage=1", play.Ini);
+            string afterPass = output.Substring(output.IndexOf("[heist] passed"));
+            Assert.Contains("[help] Press ~INPUT_CONTEXT~ Enter Auto Shop", afterPass);
+            Assert.Contains("[help] Press ~INPUT_CONTEXT~ Exit Auto Shop", afterPass);
+            Assert.DoesNotContain("[error]", output);
+        }
+
+        [Fact]
+        public void DyingAtTheTrainLeavesNoTrainBehind()
+        {
+            string output = new Play(Stage4).Run(ToTheTrain + "die; wait 6s; press FrontendAccept; wait 30; map; quit");
+            Assert.Contains("[heist] failed: The ECU Job : Finale: You Died", output);
+            Assert.DoesNotContain("[map] Armoured Train", output.Substring(output.IndexOf("[heist] failed")));
             Assert.DoesNotContain("[error]", output);
         }
 
