@@ -30,7 +30,6 @@ namespace GTA
         public float Hearing;
         /// <summary>Part of the map (an interior's objects), not made by a script.</summary>
         public bool MapObject;
-        public bool Deleted;
     }
 
     public class Entity : IEquatable<Entity>
