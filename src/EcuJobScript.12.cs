@@ -207,18 +207,18 @@ namespace GTAO_TheECUJob
                                             b.RoundsFired++;
                                             // The shoot request is sent three times but counts as
                                             // a single round.
-                                            Function.Call(Hash.SET_VEHICLE_SHOOT_AT_TARGET, b.Heli, Game.Player.Character, c.X, c.Y, c.Z);
-                                            Function.Call(Hash.SET_VEHICLE_SHOOT_AT_TARGET, b.Heli, Game.Player.Character, c.X, c.Y, c.Z);
-                                            Function.Call(Hash.SET_VEHICLE_SHOOT_AT_TARGET, b.Heli, Game.Player.Character, c.X, c.Y, c.Z);
+                                            Function.Call(Hash.SET_VEHICLE_SHOOT_AT_TARGET, b.Pilot, Game.Player.Character, c.X, c.Y, c.Z);
+                                            Function.Call(Hash.SET_VEHICLE_SHOOT_AT_TARGET, b.Pilot, Game.Player.Character, c.X, c.Y, c.Z);
+                                            Function.Call(Hash.SET_VEHICLE_SHOOT_AT_TARGET, b.Pilot, Game.Player.Character, c.X, c.Y, c.Z);
                                         }
                                     }
                                 }
                             }
                         }
                     }
-                    // This check runs even when the heli or pilot is gone or dead. Those entries
-                    // stay in the list until RoundsFired reaches RoundsToFire.
-                    if (b.RoundsFired >= b.RoundsToFire)
+                    // This check runs even when the heli or pilot is gone or dead, and drops those
+                    // entries along with the ones that fired all their rounds.
+                    if (b.RoundsFired >= b.RoundsToFire || b.Heli == null || !b.Heli.IsAlive || b.Pilot == null || !b.Pilot.IsAlive)
                     {
                         // RemoveAt shifts the next entry into index a. The loop then increments a,
                         // so that entry is not handled until the next tick.
@@ -467,8 +467,8 @@ namespace GTAO_TheECUJob
             public bool TrainDerailed { get; set; }
 
             /// <summary>
-            /// Removes any train, driver and carriage list from a previous call before spawning.
-            /// The prop lists are not emptied, apart from the brake cylinders.
+            /// Removes any train, driver, brake cylinders and carriage lists from a previous call
+            /// before spawning. The container props are not deleted here.
             /// </summary>
             public void CreateTrain()
             {
@@ -527,7 +527,12 @@ namespace GTAO_TheECUJob
                 // Exactly four cylinders are attached to the locomotive, as two mirrored pairs at
                 // ±1.15 sideways and ±5.15 along its length. The side props are turned ±90 degrees
                 // to face outward.
+                foreach (Prop BC in BrakeCylinders)
+                {
+                    if (BC != null) BC.Delete();
+                }
                 BrakeCylinders.Clear();
+                TrainArmouredCarrages.Clear();
 
                 Prop P = World.CreateProp(RequestModel("tr_prop_tr_break_dev_01a"), Train.Position, true, false);
                 ATTACH_ENTITY_TO_ENTITY(P, Train, 0, 1.15f, -5.15f, -0.7f, 0, 0, 90, false, false, false, false, 0, true);

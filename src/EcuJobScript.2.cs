@@ -258,7 +258,7 @@ namespace GTAO_TheECUJob
         }
 
         /// <summary>
-        /// Width and height are given in pixels of a 1920-wide reference. Width is also scaled by
+        /// Width and height are given in pixels of a 1920x1080 reference. Width is also scaled by
         /// 1.778 / aspect, so the sprite keeps its shape. At 16:9 the factor is 1.0, and a width of
         /// 192 is 0.1 of the screen. Nothing is drawn on a frame where the dictionary has not
         /// finished streaming. The request is sent again every call, so the sprite shows on a later
@@ -272,7 +272,7 @@ namespace GTAO_TheECUJob
             Function.Call(Hash.REQUEST_STREAMED_TEXTURE_DICT, textureDict, 0);
             if (Function.Call<bool>(Hash.HAS_STREAMED_TEXTURE_DICT_LOADED, textureDict))
             {
-                Function.Call(Hash.DRAW_SPRITE, textureDict, textureName, GetRatio(screenX), screenY, width / 1920f * num8, height / 1920f, 0, r, g, b, alpha, 0);
+                Function.Call(Hash.DRAW_SPRITE, textureDict, textureName, GetRatio(screenX), screenY, width / 1920f * num8, height / 1080f, 0, r, g, b, alpha, 0);
             }
         }
 

@@ -38,8 +38,8 @@ namespace GTAO_TheECUJob
                 Settings.MerryweatherCheck = Game.GameTime + 1000;
                 for (int i = 0; i < Merryweather.Count; i++)
                 {
-                    // Null entries are skipped for behaviour but still reach the despawn check,
-                    // which reads x.Ped.Position without a null guard on x.
+                    // Null entries, and entries without a ped, are skipped, the despawn check
+                    // included.
                     SmartAI x = Merryweather[i];
                     if (x != null)
                     {
@@ -164,7 +164,8 @@ namespace GTAO_TheECUJob
                                                         // Wraps the difference when the target heading is
                                                         // near 360 so a guard facing, say, 10° still sees a
                                                         // target at 350°: 350 − 10 = 340, minus 360 gives
-                                                        // −20, inside the ±45° cone.
+                                                        // −20, inside the ±45° cone. A guard facing 350°
+                                                        // sees a target at 10° the same way: −340 plus 360.
                                                         if (pedHeading > 315.0f)
                                                         {
                                                             num = pedHeading - x.Ped.Heading;
@@ -176,6 +177,10 @@ namespace GTAO_TheECUJob
                                                         else
                                                         {
                                                             num = pedHeading - x.Ped.Heading;
+                                                            if (num < -315.0f)
+                                                            {
+                                                                num += 360.0f;
+                                                            }
                                                         }
 
                                                         // Sight cone is ±45° around the guard's heading;
@@ -204,15 +209,12 @@ namespace GTAO_TheECUJob
                                                                     Vehicle targetveh = Game.Player.Character.CurrentVehicle;
                                                                     if (targetveh.Model.IsHelicopter)
                                                                     {
-                                                                        // The plane check is not chained with else, so a
-                                                                        // player helicopter takes the +25 branch as well: 35
-                                                                        // + 25 = +60, making a missile roll above 60 almost
-                                                                        // certain. A plane gets +55, any other vehicle +25,
-                                                                        // and a player on foot no bonus (about 39% missile
-                                                                        // chance).
+                                                                        // A player helicopter gets +35, a plane +55, any
+                                                                        // other vehicle +25, and a player on foot no bonus
+                                                                        // (about 39% missile chance).
                                                                         index = index + 35;
                                                                     }
-                                                                    if (targetveh.Model.IsPlane)
+                                                                    else if (targetveh.Model.IsPlane)
                                                                     {
                                                                         index = index + 55;
                                                                     }
@@ -307,6 +309,10 @@ namespace GTAO_TheECUJob
                                                         else
                                                         {
                                                             num = pedHeading - x.Ped.Heading;
+                                                            if (num < -315.0f)
+                                                            {
+                                                                num += 360.0f;
+                                                            }
                                                         }
 
                                                         if (num >= -45.0f && num <= 45.0f)
@@ -506,7 +512,8 @@ namespace GTAO_TheECUJob
                                         float num = 0.0f;
                                         // Same wrap as the aircraft test, but with a configurable
                                         // half-angle: with SeeingAngle 60, a target heading above
-                                        // 300 has 360 subtracted from an over-large difference.
+                                        // 300 has 360 subtracted from an over-large difference,
+                                        // and an over-small one has 360 added.
                                         if (pedHeading > (360 - Settings.SeeingAngle))
                                         {
                                             num = pedHeading - x.Ped.Heading;
@@ -518,6 +525,10 @@ namespace GTAO_TheECUJob
                                         else
                                         {
                                             num = pedHeading - x.Ped.Heading;
+                                            if (num < -(360 - Settings.SeeingAngle))
+                                            {
+                                                num += 360.0f;
+                                            }
                                         }
                                         if (num >= -Settings.SeeingAngle && num <= Settings.SeeingAngle)
                                         {
@@ -714,12 +725,15 @@ namespace GTAO_TheECUJob
                                                         if (GetDistance_VDIST2(x.Ped.Position, x.OriginalPosition, "<", 1.35f))
                                                         {
                                                             // Heading difference is measured as the distance
-                                                            // between two vectors that differ only in Z. It does
-                                                            // not wrap, so 359° against 1° reads as 358 and the
-                                                            // guard keeps turning.
+                                                            // between two vectors that differ only in Z, wrapped
+                                                            // so 359° against 1° reads as 2.
                                                             Vector3 currentpos = new Vector3(0, 0, x.OriginalHeading);
                                                             Vector3 originalpos = new Vector3(0, 0, x.Ped.Heading);
                                                             float dist = currentpos.DistanceTo(originalpos);
+                                                            if (dist > 180.0f)
+                                                            {
+                                                                dist = 360.0f - dist;
+                                                            }
                                                             // The guard counts as home only when within 5° of
                                                             // its original heading; until then the return state
                                                             // stays set.
@@ -891,7 +905,7 @@ namespace GTAO_TheECUJob
                     }
                     // Despawn is permitted only on frames where another part of the script sets
                     // this flag; it is cleared at the end of every call.
-                    if (Settings.AllowDespawnIfTooFarAwayThisFrame)
+                    if (Settings.AllowDespawnIfTooFarAwayThisFrame && x != null && x.Ped != null)
                     {
                         if (GetDistance_VDIST2(Game.Player.Character.Position, x.Ped.Position, ">", Settings.TooFarAwayDist))
                         {

@@ -198,8 +198,8 @@ namespace GTAO_TheECUJob
             Function.Call(Hash.SET_TEXT_ENTRY, new InputArgument[] { "STRING" });
             Function.Call(Hash.ADD_TEXT_COMPONENT_SUBSTRING_PLAYER_NAME, new InputArgument[] { text.ToString() });
             Function.Call(Hash.SET_TEXT_COLOUR, new InputArgument[] { r, g, b, a });
-            // The wrap end is set from scale, so the right wrap edge moves with the text size.
-            Function.Call(Hash.SET_TEXT_WRAP, new InputArgument[] { 0.0f, scale });
+            Function.Call(Hash.SET_TEXT_SCALE, new InputArgument[] { 0.0f, scale });
+            Function.Call(Hash.SET_TEXT_WRAP, new InputArgument[] { 0.0f, 1.0f });
             Function.Call(Hash.SET_TEXT_FONT, new InputArgument[] { Font });
             // Only x goes through GetRatio; y is passed as given.
             Function.Call(Hash.DRAW_TEXT, new InputArgument[] { GetRatio(x), y, 0.1 });

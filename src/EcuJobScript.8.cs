@@ -1214,7 +1214,7 @@ namespace GTAO_TheECUJob
                                                                             {
                                                                                 while (!fakeContainerModel.IsLoaded) Script.Wait(50);
                                                                                 TrainArmoured.RobbableContainer1.FakeContainer = World.CreateProp(fakeContainerModel, TrainArmoured.Container1.Position, false, false);
-                                                                                TrainArmoured.RobbableContainer1.FakeContainer.Rotation = new Vector3(0, 0, TrainArmoured.Container1.Rotation.X);
+                                                                                TrainArmoured.RobbableContainer1.FakeContainer.Rotation = new Vector3(0, 0, TrainArmoured.Container1.Rotation.Z);
                                                                                 TrainArmoured.RobbableContainer1.FakeContainer.IsCollisionEnabled = false;
                                                                                 TrainArmoured.RobbableContainer1.containerswitch = 10;
                                                                             }
@@ -1395,7 +1395,7 @@ namespace GTAO_TheECUJob
                                                                             {
                                                                                 while (!fakeContainerModel.IsLoaded) Script.Wait(50);
                                                                                 TrainArmoured.RobbableContainer2.FakeContainer = World.CreateProp(fakeContainerModel, TrainArmoured.Container2.Position, false, false);
-                                                                                TrainArmoured.RobbableContainer2.FakeContainer.Rotation = new Vector3(0, 0, TrainArmoured.Container2.Rotation.X);
+                                                                                TrainArmoured.RobbableContainer2.FakeContainer.Rotation = new Vector3(0, 0, TrainArmoured.Container2.Rotation.Z);
                                                                                 TrainArmoured.RobbableContainer2.FakeContainer.IsCollisionEnabled = false;
                                                                                 TrainArmoured.RobbableContainer2.containerswitch = 10;
                                                                             }
@@ -2915,7 +2915,7 @@ namespace GTAO_TheECUJob
                     // Wanted level is cleared each frame and dispatch is limited, so police do not
                     // join the train fight.
                     Game.Player.WantedLevel = 0;
-                    Function.Call(Hash.SET_DISPATCH_COPS_FOR_PLAYER, 5);
+                    Function.Call(Hash.SET_DISPATCH_COPS_FOR_PLAYER, Game.Player, false);
                     SmartAISettings.Radius = 140f;
                     SmartAISettings.HitRadius = 3.25f;
                     SmartAISettings.AllowInvestigate = (true);
@@ -3037,7 +3037,7 @@ namespace GTAO_TheECUJob
                 if (MissionStage == 4)
                 {
                     Game.Player.WantedLevel = 0;
-                    Function.Call(Hash.SET_DISPATCH_COPS_FOR_PLAYER, 5);
+                    Function.Call(Hash.SET_DISPATCH_COPS_FOR_PLAYER, Game.Player, false);
                     SmartAISettings.Radius = 140f;
                     SmartAISettings.HitRadius = 3.25f;
                     SmartAISettings.AllowInvestigate = (true);

@@ -245,7 +245,7 @@ namespace GTAO_TheECUJob
                         Function.Call(GTA.Native.Hash.FREEZE_ENTITY_POSITION, Entity, true);
 
                         Ped = (Ped)Entity;
-                        if (WeaponHash != ulong.MaxValue)
+                        if (WeaponHash != uint.MaxValue)
                         {
                             Ped.Weapons.Give((WeaponHash)WeaponHash, 9999, true, true);
                         }
@@ -377,7 +377,7 @@ namespace GTAO_TheECUJob
                         Function.Call(GTA.Native.Hash.FREEZE_ENTITY_POSITION, Entity, true);
 
                         Ped = (Ped)Entity;
-                        if (WeaponHash != ulong.MaxValue)
+                        if (WeaponHash != uint.MaxValue)
                         {
                             Ped.Weapons.Give((WeaponHash)WeaponHash, 9999, true, true);
                         }

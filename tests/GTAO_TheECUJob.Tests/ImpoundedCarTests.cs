@@ -39,6 +39,15 @@ namespace GTAO_TheECUJob.Tests
         }
 
         [Fact]
+        public void ACopFacingJustEastOfNorthSeesThePlayerJustWestOfNorth()
+        {
+            // The cop faces heading 340 and the player stands at heading 18 from him, 38 degrees
+            // off, inside the 43-degree cone.
+            string output = new Play().Run(StartPart + "goto -1129.5 -836.5 13.4; wait 2s; near 40; quit");
+            Assert.Contains("[near] s_m_y_cop_01, (-1125.13, -850.06, 13.49), 300\n", output);
+        }
+
+        [Fact]
         public void OutfitStoredForASlotIsAppliedFromThatSlot()
         {
             Ped wearer = World.CreatePed(PedHash.FreemodeMale01, Vector3.Zero);
