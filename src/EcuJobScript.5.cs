@@ -136,7 +136,7 @@ namespace GTAO_TheECUJob
                                 // Remembered so that once the guard leaves or dies, the vehicle's
                                 // blip and spawn counter can still be handled next pass.
                                 x.LastVehicle = x.Ped.CurrentVehicle;
-                                if (x.Ped.CurrentVehicle.Driver != null)
+                                if (x.Ped.CurrentVehicle.Driver == x.Ped && x.Ped.IsAlive)
                                 {
                                     // Only the driver steers the vehicle attack; passengers fall
                                     // through to the else branch below, which sends them on foot

@@ -1762,7 +1762,7 @@ namespace GTAO_TheECUJob
                         }
 
 
-                        CleanUpMission(4);
+                        CleanUpMission(3);
                         SmartAISettings.SmartAI_SpawnedHelis = 0;
                         SmartAISettings.SmartAI_SpawnedCars = 0;
                         SmartAISettings.SmartAI_SpawnedPlanes = 0;
@@ -3021,10 +3021,9 @@ namespace GTAO_TheECUJob
 
                     Screen.ShowSubtitle("destroy the train's ~r~brake cylinders", 2500);
 
-                    // All four cylinders at zero or less moves on to looting. The train block's
-                    // own stop test uses below 100, so the train starts slowing before this stage
-                    // ends.
-                    if (ArmouredTrainTest.BrakeCylinders[0].Health <= 0 && ArmouredTrainTest.BrakeCylinders[1].Health <= 0 && ArmouredTrainTest.BrakeCylinders[2].Health <= 0 && !(ArmouredTrainTest.BrakeCylinders[3].Health > 0))
+                    // All four cylinders below 100, the train block's own stop test, moves on to
+                    // looting before any container can be opened.
+                    if (ArmouredTrainTest.BrakeCylinders[0].Health < 100 && ArmouredTrainTest.BrakeCylinders[1].Health < 100 && ArmouredTrainTest.BrakeCylinders[2].Health < 100 && !(ArmouredTrainTest.BrakeCylinders[3].Health >= 100))
                     {
                         GotECU_2 = false;
                         GotECU_1 = false;

@@ -45,6 +45,23 @@ namespace GTAO_TheECUJob.Tests
             Assert.DoesNotContain("[error]", output);
         }
 
+        [Fact]
+        public void CylindersShotBelowHundredStopTheTrainAndBothEcusCanBeTaken()
+        {
+            string wound = string.Concat(new[] { "56.5 3401.71", "53 3401.71", "56.5 3412.01", "53 3412.01" }.Select(p => "goto " + p + " 48; damage tr_prop_tr_break_dev_01a 950; wait 2; "));
+            string output = new Play(Stage4).Run(ToTheTrain + wound + "wait 700; " + OpenAndPickUp("3348.5", "3351.32") + OpenAndPickUp("3308.5", "3311.32") + "wait 30; quit");
+            Assert.Contains("You got em both?", output);
+        }
+
+        [Fact]
+        public void StartingTheFinaleAgainLeavesOneCrewAtTheTrain()
+        {
+            string output = new Play(Stage4).Run(ToTheTrain + ToTheTrain + "near 1000; quit");
+            string[] lines = output.Split('\n');
+            Assert.Equal(4, lines.Count(l => l.StartsWith("[near] s_m_y_blackops_01,")));
+            Assert.Equal(1, lines.Count(l => l.StartsWith("[near] ig_pilot,")));
+        }
+
         static float Y(string nearLine) => float.Parse(nearLine.Split(',')[2].Trim(), CultureInfo.InvariantCulture);
 
         [Theory]
