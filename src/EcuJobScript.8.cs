@@ -3021,9 +3021,9 @@ namespace GTAO_TheECUJob
 
                     Screen.ShowSubtitle("destroy the train's ~r~brake cylinders", 2500);
 
-                    // All four cylinders below 100, the train block's own stop test, moves on to
-                    // looting before any container can be opened.
-                    if (ArmouredTrainTest.BrakeCylinders[0].Health < 100 && ArmouredTrainTest.BrakeCylinders[1].Health < 100 && ArmouredTrainTest.BrakeCylinders[2].Health < 100 && !(ArmouredTrainTest.BrakeCylinders[3].Health >= 100))
+                    // The train block's stop test (all four cylinders below 100), computed earlier
+                    // this tick, moves on to looting before any container can be opened.
+                    if (ArmouredTrainTest.TrainStopped)
                     {
                         GotECU_2 = false;
                         GotECU_1 = false;
